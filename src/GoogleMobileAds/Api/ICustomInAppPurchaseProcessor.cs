@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Handles a custom purchase.
+    /// </summary>
+    public interface ICustomInAppPurchaseProcessor
+    {
+        void ProcessInAppPurchase(ICustomInAppPurchase purchase);
+    }
+}
