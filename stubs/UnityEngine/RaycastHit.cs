@@ -1,0 +1,7 @@
+// Stands in for the Unity engine: RaycastHit.
+namespace UnityEngine;
+
+public struct RaycastHit
+{
+    public Vector3 point;
+}

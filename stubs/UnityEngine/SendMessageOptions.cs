@@ -1,0 +1,4 @@
+// Stands in for the Unity engine: SendMessageOptions.
+namespace UnityEngine;
+
+public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
