@@ -73,7 +73,6 @@ public class GameManager : MonoBehaviour {
     {
         if(!game_end_called)
         {
-            is_game_status = true;
             game_end_called = true;
             // game_end_called keeps the end message from being sent more than once; the spawner is
             // stopped on every call.
