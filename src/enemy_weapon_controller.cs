@@ -131,16 +131,16 @@ public class enemy_weapon_controller : MonoBehaviour
 
 
     /// <summary>
-    /// Resets number_of_fire once it reaches max; in every case it switches back to rocket mode and
-    /// the rocket rate.
+    /// Once number_of_fire reaches max it is reset and the unit switches between rockets at the
+    /// rocket rate and bullets at the simple rate.
     /// </summary>
     public void can_fire_change(int max)
     {
         if(number_of_fire >= max)
         {
             number_of_fire = 0;
+            fire_rocket_on = !fire_rocket_on;
+            fire_rate = fire_rocket_on ? rocket_fire_rate : simple_fire_rate;
         }
-        fire_rocket_on = true;
-        fire_rate = rocket_fire_rate;
     }
 }
