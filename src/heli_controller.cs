@@ -72,12 +72,11 @@ public class heli_controller : MonoBehaviour {
         if(counter >= 7)
         {
              float d = Vector3.Distance(transform.position,temp_target.position);
-             // Within 10 units of its destination the helicopter is removed without counting as
-             // destroyed.
+             // Within 10 units of its destination the helicopter stops and turns to the player.
              if(d < 10)
              {
                  flying = false;
-                 Destroy(gameObject);
+                 need_rotation = true;
              }
         }
 	
