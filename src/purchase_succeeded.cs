@@ -21,18 +21,24 @@ public class purchase_succeeded : MonoBehaviour {
     }
     public void ads_purchased_CB()
     {
+        PlayerPrefs.SetInt("ads_bought",1);
+        check_should_show_ads();
     }
     public void coins1PurchaseSuccessCb()
     {
+        set_coins_value(1000);
     }
     public void coins2PurchaseSuccessCb()
     {
+        set_coins_value(2500);
     }
     public void coins3PurchaseSuccessCb()
     {
+        set_coins_value(5000);
     }
     public void coins4PurchaseSuccessCb()
     {
+        set_coins_value(10000);
     }
     public void set_coins_value(int value)
     {
