@@ -115,7 +115,8 @@ public class player_damage_controller : MonoBehaviour {
 
     public void use_medic_kit()
     {
-        overall_damage = 0;
+        // Clears the damage taken but keeps what is left of the armour below zero.
+        overall_damage = Mathf.Min(overall_damage,0);
         show_damage();
     }
 }

@@ -177,6 +177,15 @@ public class game_tests {
         Assert.Contains("Health 214", GUI.labels);
         player.SendMessage("use_medic_kit");
         game_scene.run(0.1f);
+        Assert.Contains("Health 214", GUI.labels);
+
+        load(1, "armour_selected=-1");
+        tap();
+        player.SendMessage("make_damage", 3f);
+        game_scene.run(0.1f);
+        Assert.Contains("Health 97", GUI.labels);
+        player.SendMessage("use_medic_kit");
+        game_scene.run(0.1f);
         Assert.Contains("Health 100", GUI.labels);
     }
 
