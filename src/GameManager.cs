@@ -89,6 +89,8 @@ public class GameManager : MonoBehaviour {
     public void player_dead()
     {
         is_game_status = false;
+        // A win found in the 0.4 s before the end message must not turn the loss into a win.
+        is_game_end = true;
         call_game_end();
     
     }

@@ -250,6 +250,16 @@ public class game_tests {
         game_scene.run(60);
         Assert.Equal(2, gui.Mode);
         Assert.Equal(new[]{ "Mission failed" }, GUI.labels);
+
+        load(1);
+        tap();
+        GameManager.waves_completed = true;
+        GameManager.humvee_destroyed = 3;
+        GameManager.heli_destroyed = 2;
+        gui.SendMessage("player_dead");
+        foreach(GameObject e in enemies) Object.Destroy(e);
+        game_scene.run(1);
+        Assert.Equal(new[]{ "Mission failed" }, GUI.labels);
     }
 
     [Fact]
