@@ -78,7 +78,7 @@ public class GameManager : MonoBehaviour {
             // stopped on every call.
             Invoke("send_msg_for_game_end",0.4f);
         }
-        enemy_spawn_script.stop_generatopm();
+        enemy_spawn_script.stop_generation();
     }
 
     public void send_msg_for_game_end()

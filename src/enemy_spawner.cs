@@ -49,7 +49,7 @@ public class enemy_spawner : MonoBehaviour {
         GameManager.waves_completed = true;
     }
 
-    public void stop_generatopm()
+    public void stop_generation()
     {
         is_stopped = true;
     }

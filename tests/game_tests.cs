@@ -86,7 +86,7 @@ public class game_tests {
 
         load(1);
         tap();
-        GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>().stop_generatopm();
+        GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>().stop_generation();
         game_scene.run(25);
         Assert.Equal(2, enemies.Length);
         Assert.False(GameManager.waves_completed);
@@ -148,7 +148,7 @@ public class game_tests {
         gun.rocket_prefab.AddComponent<message_counter>().label = "rocket";
         Camera.main.gameObject.AddComponent<message_counter>();
         tap();
-        GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>().stop_generatopm();
+        GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>().stop_generation();
         game_scene.run(17);
         string[] expected = new[]{ "rocket", "bullet", "cue" }.Concat(Enumerable.Repeat("bullet", 49)).Append("rocket").ToArray();
         Assert.Equal(expected, message_counter.heard.Take(expected.Length));
