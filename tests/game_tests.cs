@@ -39,7 +39,7 @@ public class game_tests {
     {
         game_scene.press(640, 400, 1);
         // The tap's own frame still shows the briefing.
-        game_scene.run(1 / 60f);
+        game_scene.run(1f / Engine.frames_per_second);
     }
 
     static void aim(GameObject target, float seconds)
@@ -317,7 +317,7 @@ public class game_tests {
         Transform rotor = enemy<heli_controller>().transform.GetChild(1);
         Transform turret = enemy<humvee_controller>().transform.GetChild(1);
         float spin = rotor.localEulerAngles.y;
-        game_scene.run(1 / 60f);
+        game_scene.run(1f / Engine.frames_per_second);
         Assert.Equal(10, (rotor.localEulerAngles.y - spin + 360) % 360, 2);
         Assert.True(facing(turret) < 0.9f);
         game_scene.run(1);
